@@ -486,6 +486,7 @@ public class winsmanager : MonoBehaviour {
             {
                 temp = (GameObject)Instantiate(winseqriga7[8]);
                 temp.SetActive(true);
+                dadistruggere.Add(temp);
 
                 temp = (GameObject)Instantiate(winpunti7[8]);
                 temp.transform.parent = winpunti7[8].transform.parent.gameObject.transform;
@@ -513,6 +514,7 @@ public class winsmanager : MonoBehaviour {
             {
                 temp = (GameObject)Instantiate(winseqriga2[4]);
                 temp.SetActive(true);
+                dadistruggere.Add(temp);
 
                 temp = (GameObject)Instantiate(winpunti2[4]);
                 temp.transform.parent = winpunti2[4].transform.parent.gameObject.transform;
@@ -1332,8 +1334,8 @@ public class winsmanager : MonoBehaviour {
             }
             else if (ce[1].isJolly && ce[3].isJolly)
             {
-                ce[2].peso = ce[1].peso;
-                ce[2].cod = ce[1].cod;
+                ce[1].peso = ce[3].peso = ce[2].peso;
+                ce[1].cod = ce[3].cod = ce[2].cod;
             }
         }
         // With one wild, a wild at either end copies its only neighbour.
@@ -1392,8 +1394,6 @@ public class winsmanager : MonoBehaviour {
                 {
                     ce[2].peso = ce[1].peso;
                     ce[2].cod = ce[1].cod;
-                    ce[2].peso = ce[3].peso;
-                    ce[2].cod = ce[3].cod;
                 }
                 else if (ce[3].peso == ce[4].peso)
                 {
@@ -1403,8 +1403,7 @@ public class winsmanager : MonoBehaviour {
             }
             else if (ce[3].isJolly)
             {
-                // This branch compares the carta references and not cod.
-                if (ce[1] != ce[2])
+                if (ce[1].cod != ce[2].cod)
                 {
                     if (ce[2].peso > ce[4].peso)
                     {
