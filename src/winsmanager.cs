@@ -1297,7 +1297,7 @@ public class winsmanager : MonoBehaviour {
                 }
                 else
                 {
-                    ce[0].peso = ce[1].peso;
+                    ce[0].peso = ce[3].peso = ce[1].peso;
                     ce[0].cod = ce[3].cod = ce[1].cod;
                 }
             }
@@ -1326,8 +1326,8 @@ public class winsmanager : MonoBehaviour {
                 }
                 else
                 {
-                    ce[0].peso = ce[1].peso;
-                    ce[0].cod = ce[1].cod;
+                    ce[1].peso = ce[0].peso;
+                    ce[1].cod = ce[0].cod;
                     ce[4].peso = ce[3].peso;
                     ce[4].cod = ce[3].cod;
                 }

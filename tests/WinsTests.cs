@@ -58,6 +58,10 @@ public class WinsTests {
         Scena scena = Gira(1, "W K K K Q");
         Assert.Equal("winseqriga1[7](Clone)", Mostra(scena.evidenziati()));
         Assert.Equal("60", Mostra(scena.monete()));
+        // Jollies at 1 and 4 with ce[2] and ce[3] apart: the jolly at 1 joins ce[0].
+        scena = Gira(1, "A W A K W");
+        Assert.Equal("winseqriga1[4](Clone)", Mostra(scena.evidenziati()));
+        Assert.Equal("50", Mostra(scena.monete()));
     }
 
     [Fact]
