@@ -751,8 +751,8 @@ public class winsmanager : MonoBehaviour {
                 dadistruggere.Add(temp);
 
                 temp = (GameObject)Instantiate(winpunti1[0]);
-                // Only the pair branches (and the last pair on line 7) copy localScale from the
-                // template.
+                // Only the pairs starting at position 0, and the pair starting at 3 on line 7, copy
+                // localScale from the template.
                 temp.transform.localScale = winpunti1[0].transform.localScale;
                 temp.transform.parent = winpunti1[0].transform.parent.gameObject.transform;
                 winyes = true;
@@ -1072,8 +1072,8 @@ public class winsmanager : MonoBehaviour {
                 winyes = true;
             }
         }
-        // Each clone is destroyed through its card's parent, so only the ce cards counted in ce
-        // are removed. This cleanup runs whether or not the line won.
+        // Each slot clone made above is destroyed through the parent of its card in ce. This
+        // cleanup runs whether or not the line won.
         for (int a = 0; a < 5; a++)
         {
             Destroy(ce[a].gameObject.transform.parent.gameObject);
@@ -1211,8 +1211,8 @@ public class winsmanager : MonoBehaviour {
         }
         else if (effejolly == 2)
         {
-            // With two wilds, one case of positions is taken, tested in the order given here. Some
-            // pairs of positions have no case and are left as they are.
+            // With two wilds, one case of positions is taken, tested in the order given here. Each
+            // of the ten pairs of positions has its case.
             if (ce[0].isJolly && ce[1].isJolly)
             {
                 ce[0].peso = ce[1].peso = ce[2].peso;
