@@ -77,7 +77,7 @@ public class WinsTests {
     }
 
     [Fact]
-    public void FaultsMended()
+    public void HighlightsCollectedAndJolliesJoined()
     {
         Assert.Contains("winseqriga2[4](Clone)", Gira(2, "A A A K Q X X X X X X X X X X").evidenziati());
         Assert.Contains("winseqriga7[8](Clone)", Gira(7, "X X A X X X A X A X K X X X A").evidenziati());
